@@ -1,0 +1,493 @@
+[System.Serializable]
+public class whiteball : UnityEngine.MonoBehaviour {
+    public float strpos;
+    public UnityEngine.Transform cam;
+    public UnityEngine.GameObject camtop;
+    public UnityEngine.GameObject cue;
+    public UnityEngine.Transform cuehelp;
+    public UnityEngine.Transform whitereset;
+    private float cuex;
+    private float cuey;
+    private float camx;
+    private float camz;
+    private float torquex;
+    private float torquez;
+    private int cuestr;
+    private int cuestr1;
+    public UnityEngine.GUITexture guibar;
+    public bool cueballhide;
+    public MouseOrbit currentposition;
+    public bool resetball;
+    public UnityEngine.GUITexture cueballposition;
+    public UnityEngine.AudioClip impact;
+    public UnityEngine.AudioClip cuesound;
+    public UnityEngine.AudioClip pocket;
+    public UnityEngine.AudioClip border;
+    public UnityEngine.AudioClip foul;
+    public UnityEngine.AudioClip goodshoot;
+    public otherBalls changeplayer;
+    [System.NonSerialized]
+    public static bool isfoulsound = false;
+    [System.NonSerialized]
+    public static bool isgoodshootsound = false;
+    public UnityEngine.GameObject trigono;
+    public UnityEngine.GUITexture player1;
+    public UnityEngine.GUITexture player2;
+    public UnityEngine.GUITexture strip;
+    public UnityEngine.GUITexture solid;
+    public UnityEngine.GUITexture ball8;
+    public UnityEngine.GUITexture ballinhand;
+    public UnityEngine.GUITexture foultexture;
+    private float maxx;
+    private float maxy;
+    [System.NonSerialized]
+    public static bool is_firstplayer = true;
+    public bool checkhitballfirst;
+    private UnityEngine.LineRenderer lineRender;
+    private bool enable;
+    [System.NonSerialized]
+    public static bool iscollided = true;
+    public Button_Click_Listener button_click;
+    public menubtns button;
+    public whiteball() => strpos = 0.4f;
+    [System.NonSerialized]
+    public static bool touchondevice = true;
+    public virtual void Start() {
+        cuestr = 0;
+        maxx = 0;
+        maxy = 0;
+        isfoulsound = false;
+        isgoodshootsound = false;
+        if (Button_Click_Listener.is_Oneplayer) {
+            player1.active = false;
+            player2.active = false;
+            strip.active = false;
+            solid.active = false;
+        }
+        lineRender = (UnityEngine.LineRenderer) GetComponent(typeof(UnityEngine.LineRenderer));
+        lineRender.enabled = false;
+        enable = false;
+        whitereset.GetComponent<UnityEngine.Renderer>().enabled = false;
+        cueballhide = false;
+        UnityEngine.Debug.Log("Start  :" + is_firstplayer);
+    }
+    public virtual void Awake() {
+        iscollided = false;
+        UnityEngine.Debug.Log(((System.Object) "Awake  :"));
+    }
+    public virtual void FixedUpdateShoot() {
+        otherBalls.istriger = false;
+        UnityEngine.Debug.Log("\tchangeplayer.istriger=" + otherBalls.istriger);
+        isfoulsound = false;
+        isgoodshootsound = false;
+        enable = false;
+        lineRender.enabled = false;
+        cue.GetComponent<UnityEngine.Renderer>().enabled = false;
+        cuehelp.GetComponent<UnityEngine.Renderer>().enabled = false;
+        cue.transform.localPosition = new UnityEngine.Vector3(0, 0, 11.2f);
+        cueballhide = true;
+        cuex = cuehelp.transform.localPosition.x;
+        cuey = cuehelp.transform.localPosition.y;
+        Button_Click_Listener.isZoom = true;
+        StartCoroutine(CamZOom());
+        GetComponent<UnityEngine.Rigidbody>().AddForceAtPosition(cuehelp.transform.right * cuestr, transform.position + new UnityEngine.Vector3(cuex * camz, cuey * 1.5f, -cuex * camx));
+        cuestr = 0;
+        strpos = 0.4f;
+        GetComponent<UnityEngine.AudioSource>().PlayOneShot(cuesound);
+        maxx = 0;
+        maxy = 0;
+        var _local = UnityEngine.GameObject.Find("GUI_strbar").transform;
+        UnityEngine.Vector3 _local0 = new UnityEngine.Vector3(0.04f, strpos, 1);
+        _local.localScale = _local0;
+        ((UnityEngine.GUITexture)UnityEngine.GameObject.Find("GUI_strbar").GetComponent(typeof(UnityEngine.GUITexture))).enabled = true;
+        float _local1 = 0.534f;
+        UnityEngine.Vector3 ob = UnityEngine.GameObject.Find("GUI_strbar").transform.position;
+        ob.y = _local1;
+        UnityEngine.GameObject.Find("GUI_strbar").transform.position = ob;
+        menubtns.shootdeactive = false;
+    }
+    public virtual void FixedUpdate() {
+        bool _local = true;
+        if (!IsMobile()) {
+            if (UnityEngine.Input.GetButtonDown("Fire1") && enable == _local && cuestr > 0) {
+                otherBalls.istriger = false;
+                iscollided = false;
+                enable = false;
+                lineRender.enabled = false;
+                cue.GetComponent<UnityEngine.Renderer>().enabled = false;
+                cuehelp.GetComponent<UnityEngine.Renderer>().enabled = false;
+                cue.transform.localPosition = new UnityEngine.Vector3(0, 0, 11.2f);
+                cuex = cuehelp.transform.localPosition.x;
+                cuey = cuehelp.transform.localPosition.y;
+                camx = cam.forward.x;
+                camz = cam.forward.z;
+                Button_Click_Listener.isZoom = true;
+                StartCoroutine(CamZOom());
+                GetComponent<UnityEngine.Rigidbody>().AddForceAtPosition(cuehelp.transform.right * cuestr, transform.position + new UnityEngine.Vector3(cuex * camz, cuey * 1.5f, -cuex * camx));
+                cuestr = 0;
+                GetComponent<UnityEngine.AudioSource>().PlayOneShot(cuesound);
+                maxx = 0;
+                maxy = 0;
+            }
+        } else {
+            camx = cam.forward.x;
+            camz = cam.forward.z;
+        }
+    }
+    public virtual void OnCollisionEnter(UnityEngine.Collision other) {
+        bool _local = true;
+        float velocity = UnityEngine.Mathf.Max(GetComponent<UnityEngine.Rigidbody>().velocity.x, GetComponent<UnityEngine.Rigidbody>().velocity.z);
+        if (other.gameObject.tag == "ball_solid" || other.gameObject.tag == "ball_strip" || other.gameObject.tag == "8ball") GetComponent<UnityEngine.AudioSource>().PlayOneShot(impact, velocity * 0.2f);
+        if (other.gameObject.name == "borders") GetComponent<UnityEngine.AudioSource>().PlayOneShot(border, velocity * 0.2f);
+        if (!Button_Click_Listener.is_Oneplayer) {
+            if (other.gameObject.tag == "ball_solid" || other.gameObject.tag == "ball_strip" || other.gameObject.tag == "8ball") iscollided = true;
+            if (!otherBalls.first_time_ball_inpocket && checkhitballfirst == _local) {
+                checkhitballfirst = false;
+                if (is_firstplayer) {
+                    is_firstplayer = false;
+                    UnityEngine.Debug.Log("On Collision is_firstplayer = " + is_firstplayer);
+                } else {
+                    is_firstplayer = true;
+                    UnityEngine.Debug.Log("On Collision is_firstplayer = " + is_firstplayer);
+                }
+            } else if (is_firstplayer)if (otherBalls.is_solid) {
+                if (other.gameObject.tag == "ball_solid" && checkhitballfirst == _local) {
+                    checkhitballfirst = false;
+                    is_firstplayer = false;
+                    UnityEngine.Debug.Log("player 1 OK ball" + is_firstplayer);
+                    UnityEngine.Debug.Log(((System.Object) "ball_solid"));
+                }
+                if (other.gameObject.tag == "ball_strip" && checkhitballfirst == _local) {
+                    UnityEngine.Debug.Log(((System.Object) "ball_strip"));
+                    checkhitballfirst = false;
+                    is_firstplayer = false;
+                    if (!isgoodshootsound && !isfoulsound) {
+                        GetComponent<UnityEngine.AudioSource>().PlayOneShot(foul);
+                        isgoodshootsound = true;
+                        isfoulsound = true;
+                    }
+                    UnityEngine.Debug.Log("player 1 foul" + is_firstplayer);
+                    StartCoroutine(WhiteReset());
+                }
+                if (other.gameObject.tag == "8ball" && checkhitballfirst == _local) {
+                    UnityEngine.Debug.Log(((System.Object) "8ball"));
+                    checkhitballfirst = false;
+                    is_firstplayer = false;
+                    if (otherBalls.counter1 != 7) {
+                        if (!isgoodshootsound && !isfoulsound) {
+                            GetComponent<UnityEngine.AudioSource>().PlayOneShot(foul);
+                            isgoodshootsound = true;
+                            isfoulsound = true;
+                        }
+                        UnityEngine.Debug.Log("player 1 foul" + is_firstplayer);
+                        StartCoroutine(WhiteReset());
+                    }
+                }
+            } else {
+                if (other.gameObject.tag == "ball_solid" && checkhitballfirst == _local) {
+                    checkhitballfirst = false;
+                    is_firstplayer = false;
+                    UnityEngine.Debug.Log("player 1 Foul" + is_firstplayer);
+                    if (!isgoodshootsound && !isfoulsound) {
+                        GetComponent<UnityEngine.AudioSource>().PlayOneShot(foul);
+                        isgoodshootsound = true;
+                        isfoulsound = true;
+                    }
+                    UnityEngine.Debug.Log(((System.Object) "ball_solid"));
+                    StartCoroutine(WhiteReset());
+                }
+                if (other.gameObject.tag == "ball_strip" && checkhitballfirst == _local) {
+                    UnityEngine.Debug.Log(((System.Object) "ball_strip"));
+                    is_firstplayer = false;
+                    checkhitballfirst = false;
+                    UnityEngine.Debug.Log("player 1 OK ball" + is_firstplayer);
+                }
+                if (other.gameObject.tag == "8ball" && checkhitballfirst == _local) {
+                    UnityEngine.Debug.Log(((System.Object) "8ball"));
+                    checkhitballfirst = false;
+                    is_firstplayer = false;
+                    if (otherBalls.counter1 != 7) {
+                        if (!isgoodshootsound && !isfoulsound) {
+                            GetComponent<UnityEngine.AudioSource>().PlayOneShot(foul);
+                            isgoodshootsound = true;
+                            isfoulsound = true;
+                        }
+                        UnityEngine.Debug.Log("player 1 foul" + is_firstplayer);
+                        StartCoroutine(WhiteReset());
+                    }
+                }
+            } else if (!otherBalls.is_solid) {
+                if (other.gameObject.tag == "ball_solid" && checkhitballfirst == _local) {
+                    checkhitballfirst = false;
+                    is_firstplayer = true;
+                    UnityEngine.Debug.Log("player 2 OK ball" + is_firstplayer);
+                    UnityEngine.Debug.Log(((System.Object) "ball_solid"));
+                }
+                if (other.gameObject.tag == "ball_strip" && checkhitballfirst == _local) {
+                    UnityEngine.Debug.Log(((System.Object) "ball_strip"));
+                    checkhitballfirst = false;
+                    is_firstplayer = true;
+                    if (!isgoodshootsound && !isfoulsound) {
+                        GetComponent<UnityEngine.AudioSource>().PlayOneShot(foul);
+                        isgoodshootsound = true;
+                        isfoulsound = true;
+                    }
+                    UnityEngine.Debug.Log("player 2 foul" + is_firstplayer);
+                    StartCoroutine(WhiteReset());
+                }
+                if (other.gameObject.tag == "8ball" && checkhitballfirst == _local) {
+                    UnityEngine.Debug.Log(((System.Object) "8ball"));
+                    checkhitballfirst = false;
+                    is_firstplayer = true;
+                    if (otherBalls.counter2 != 7) {
+                        if (!isgoodshootsound && !isfoulsound) {
+                            GetComponent<UnityEngine.AudioSource>().PlayOneShot(foul);
+                            isgoodshootsound = true;
+                            isfoulsound = true;
+                        }
+                        UnityEngine.Debug.Log("player 2 foul" + is_firstplayer);
+                        StartCoroutine(WhiteReset());
+                    }
+                }
+            } else {
+                if (other.gameObject.tag == "ball_solid" && checkhitballfirst == _local) {
+                    checkhitballfirst = false;
+                    is_firstplayer = true;
+                    if (!isgoodshootsound && !isfoulsound) {
+                        GetComponent<UnityEngine.AudioSource>().PlayOneShot(foul);
+                        isgoodshootsound = true;
+                        isfoulsound = true;
+                    }
+                    UnityEngine.Debug.Log("player 2 foul " + is_firstplayer);
+                    UnityEngine.Debug.Log(((System.Object) "ball_solid"));
+                    StartCoroutine(WhiteReset());
+                }
+                if (other.gameObject.tag == "ball_strip" && checkhitballfirst == _local) {
+                    UnityEngine.Debug.Log(((System.Object) "ball_strip"));
+                    checkhitballfirst = false;
+                    is_firstplayer = true;
+                    UnityEngine.Debug.Log("player 2 OK ball" + is_firstplayer);
+                }
+                if (other.gameObject.tag == "8ball" && checkhitballfirst == _local) {
+                    UnityEngine.Debug.Log(((System.Object) "8ball"));
+                    checkhitballfirst = false;
+                    if (otherBalls.counter2 != 7) {
+                        if (!isgoodshootsound && !isfoulsound) {
+                            GetComponent<UnityEngine.AudioSource>().PlayOneShot(foul);
+                            isgoodshootsound = true;
+                            isfoulsound = true;
+                        }
+                        is_firstplayer = true;
+                        UnityEngine.Debug.Log("player 2 foul" + is_firstplayer);
+                        StartCoroutine(WhiteReset());
+                    }
+                }
+            }
+        }
+    }
+    public virtual void OnTriggerEnter(UnityEngine.Collider other) {
+        if (other.gameObject.name == "abyss") {
+            StartCoroutine(WhiteReset());
+            UnityEngine.Debug.Log(((System.Object) "white ball"));
+        }
+        if (other.gameObject.name == "room") {
+            StartCoroutine(WhiteReset());
+            UnityEngine.Debug.Log(((System.Object) "white ball"));
+        }
+        GetComponent<UnityEngine.Rigidbody>().AddForce(new UnityEngine.Vector3(0, -100, 0));
+    }
+    public virtual System.Collections.IEnumerator CamZOom() {
+        float offsetpos;
+        float startpos;
+        UnityEngine.Vector3 destpos;
+        UnityEngine.Vector3 orgpos;
+        startpos = button_click.CamTransform.position.y;
+        offsetpos = 0.1f;
+        destpos = button_click.CamTransform.position + new UnityEngine.Vector3(0, 0.15f, 0);
+        orgpos = button_click.CamTransform.position;
+        while (UnityEngine.Mathf.Abs(button_click.CamTransform.position.y - destpos.y) > offsetpos) {
+            button_click.CamTransform.position = UnityEngine.Vector3.Lerp(button_click.CamTransform.position, destpos, UnityEngine.Time.deltaTime);
+            yield return null;
+        }
+        Button_Click_Listener.isZoom = false;
+    }
+    public virtual System.Collections.IEnumerator WhiteReset() {
+        if (!IsMobile()) {
+            GetComponent<UnityEngine.AudioSource>().PlayOneShot(pocket);
+            GetComponent<UnityEngine.Rigidbody>().angularVelocity = new UnityEngine.Vector3(0, 0, 0);
+            whitereset.GetComponent<UnityEngine.Renderer>().enabled = true;
+            cue.GetComponent<UnityEngine.Renderer>().enabled = false;
+            cuehelp.GetComponent<UnityEngine.Renderer>().enabled = false;
+            while (!UnityEngine.Input.GetButtonDown("Fire1")) {
+                camtop.GetComponent<UnityEngine.Camera>().rect = new UnityEngine.Rect(0, 0, 1, 1);
+                whitereset.position = whitereset.position + new UnityEngine.Vector3(UnityEngine.Input.GetAxis("Mouse X"), 0, UnityEngine.Input.GetAxis("Mouse Y"));
+                float _local = UnityEngine.Mathf.Clamp(whitereset.position.x, -11.6f, 17);
+                UnityEngine.Vector3 ob = whitereset.position;
+                ob.x = _local;
+                whitereset.position = ob;
+                float _local1 = UnityEngine.Mathf.Clamp(whitereset.position.z, -16.2f, -2.4f);
+                UnityEngine.Vector3 ob0 = whitereset.position;
+                ob0.z = _local1;
+                whitereset.position = ob0;
+                transform.position = whitereset.position;
+                ballinhand.active = true;
+                foultexture.active = true;
+                yield return null;
+            }
+            ballinhand.active = false;
+            foultexture.active = false;
+            GetComponent<UnityEngine.Rigidbody>().velocity = new UnityEngine.Vector3(0, 0, 0);
+            GetComponent<UnityEngine.Rigidbody>().angularVelocity = new UnityEngine.Vector3(0, 0, 0);
+            whitereset.GetComponent<UnityEngine.Renderer>().enabled = false;
+            yield return new UnityEngine.WaitForSeconds(1);
+        }
+        else {
+            resetball = true;
+            GetComponent<UnityEngine.AudioSource>().PlayOneShot(pocket);
+            GetComponent<UnityEngine.Rigidbody>().angularVelocity = new UnityEngine.Vector3(0, 0, 0);
+            whitereset.GetComponent<UnityEngine.Renderer>().enabled = true;
+            cue.GetComponent<UnityEngine.Renderer>().enabled = false;
+            cuehelp.GetComponent<UnityEngine.Renderer>().enabled = false;
+            touchondevice = true;
+            while (touchondevice) {
+                camtop.GetComponent<UnityEngine.Camera>().rect = new UnityEngine.Rect(0, 0, 1, 1);
+                whitereset.position = whitereset.position + new UnityEngine.Vector3(UnityEngine.Input.GetAxis("Mouse X"), 0, UnityEngine.Input.GetAxis("Mouse Y"));
+                float _local = UnityEngine.Mathf.Clamp(whitereset.position.x, -11.6f, 17);
+                UnityEngine.Vector3 ob = whitereset.position;
+                ob.x = _local;
+                whitereset.position = ob;
+                float _local1 = UnityEngine.Mathf.Clamp(whitereset.position.z, -16.2f, -2.4f);
+                UnityEngine.Vector3 ob0 = whitereset.position;
+                ob0.z = _local1;
+                whitereset.position = ob0;
+                transform.position = whitereset.position;
+                ballinhand.active = true;
+                foultexture.active = true;
+                yield return null;
+            }
+            ballinhand.active = false;
+            foultexture.active = false;
+            GetComponent<UnityEngine.Rigidbody>().velocity = new UnityEngine.Vector3(0, 0, 0);
+            GetComponent<UnityEngine.Rigidbody>().angularVelocity = new UnityEngine.Vector3(0, 0, 0);
+            whitereset.GetComponent<UnityEngine.Renderer>().enabled = false;
+            yield return new UnityEngine.WaitForSeconds(1);
+        }
+        cue.GetComponent<UnityEngine.Renderer>().enabled = true;
+        cuehelp.GetComponent<UnityEngine.Renderer>().enabled = true;
+    }
+    public virtual void CueAdjust() {
+        maxx = UnityEngine.Mathf.Clamp(maxx + UnityEngine.Input.GetAxis("Mouse X"), -0.4f, 0.4f);
+        maxy = UnityEngine.Mathf.Clamp(maxy + UnityEngine.Input.GetAxis("Mouse Y"), -0.4f, 0.2f);
+        {
+            float _local = maxx;
+            UnityEngine.Vector3 ob = cue.transform.localPosition;
+            ob.x = _local;
+            cue.transform.localPosition = ob;
+        }
+        {
+            float _local = maxy;
+            UnityEngine.Vector3 ob = cue.transform.localPosition;
+            ob.y = _local;
+            cue.transform.localPosition = ob;
+        }
+        {
+            float _local = maxx;
+            UnityEngine.Vector3 ob = cuehelp.localPosition;
+            ob.x = _local;
+            cuehelp.localPosition = ob;
+        }
+        {
+            float _local = maxy;
+            UnityEngine.Vector3 ob = cuehelp.localPosition;
+            ob.y = _local;
+            cuehelp.localPosition = ob;
+        }
+        {
+            float _local = 0.708f + maxx * 0.5f;
+            UnityEngine.Quaternion ob = cuehelp.localRotation;
+            ob.y = _local;
+            cuehelp.localRotation = ob;
+        }
+    }
+    public virtual void Aim() {
+        if (cueballhide) currentposition.BallPositoin();
+        transform.eulerAngles = new UnityEngine.Vector3(0, cam.rotation.y, 0);
+        cue.GetComponent<UnityEngine.Renderer>().enabled = true;
+        cuehelp.GetComponent<UnityEngine.Renderer>().enabled = true;
+        cuehelp.localPosition = new UnityEngine.Vector3(0, 0, 11.2f);
+        cuehelp.localEulerAngles = new UnityEngine.Vector3(0, 270, 0);
+        enable = true;
+    }
+    public virtual System.Collections.IEnumerator Restart() {
+        otherBalls.first_time_ball_inpocket = false;
+        solid.active = false;
+        strip.active = false;
+        is_firstplayer = true;
+        otherBalls.is_solid = true;
+        otherBalls.counter1 = 0;
+        otherBalls.counter2 = 0;
+        cue.GetComponent<UnityEngine.Renderer>().enabled = false;
+        cuehelp.GetComponent<UnityEngine.Renderer>().enabled = false;
+        UnityEngine.GameObject.Find("1").transform.position = new UnityEngine.Vector3(6.5f, 1.7f, -9.2f);
+        UnityEngine.GameObject.Find("2").transform.position = new UnityEngine.Vector3(7.3f, 1.7f, -9.7f);
+        UnityEngine.GameObject.Find("3").transform.position = new UnityEngine.Vector3(7.3f, 1.7f, -8.7f);
+        UnityEngine.GameObject.Find("4").transform.position = new UnityEngine.Vector3(8.2f, 1.7f, -10.2f);
+        UnityEngine.GameObject.Find("5").transform.position = new UnityEngine.Vector3(8.2f, 1.7f, -9.2f);
+        UnityEngine.GameObject.Find("6").transform.position = new UnityEngine.Vector3(8.2f, 1.7f, -8.2f);
+        UnityEngine.GameObject.Find("7").transform.position = new UnityEngine.Vector3(9.1f, 1.7f, -10.7f);
+        UnityEngine.GameObject.Find("8").transform.position = new UnityEngine.Vector3(9.1f, 1.7f, -9.7f);
+        UnityEngine.GameObject.Find("9").transform.position = new UnityEngine.Vector3(9.1f, 1.7f, -8.7f);
+        UnityEngine.GameObject.Find("10").transform.position = new UnityEngine.Vector3(9f, 1.7f, -7.7f);
+        UnityEngine.GameObject.Find("11").transform.position = new UnityEngine.Vector3(10f, 1.7f, -11.2f);
+        UnityEngine.GameObject.Find("12").transform.position = new UnityEngine.Vector3(10f, 1.7f, -10.2f);
+        UnityEngine.GameObject.Find("13").transform.position = new UnityEngine.Vector3(10f, 1.7f, -9.2f);
+        UnityEngine.GameObject.Find("14").transform.position = new UnityEngine.Vector3(10f, 1.7f, -8.2f);
+        UnityEngine.GameObject.Find("15").transform.position = new UnityEngine.Vector3(10f, 1.7f, -7.2f);
+        trigono.GetComponent<UnityEngine.Animation>().Play();
+        GetComponent<UnityEngine.Rigidbody>().velocity = new UnityEngine.Vector3(0, 0, 0);
+        GetComponent<UnityEngine.Rigidbody>().angularVelocity = new UnityEngine.Vector3(0, 0, 0);
+        transform.position = new UnityEngine.Vector3(-7.9f, 4.5f, -9.2f);
+        float xpos = 0.225f;
+        int i = 1;
+        while (i <= 15) {
+            xpos += 0.038f;
+            UnityEngine.GameObject.Find(System.Convert.ToString(i) + "_icon").transform.localScale = new UnityEngine.Vector3(0.04f, 0.065f, 1);
+            ((UnityEngine.GUITexture)UnityEngine.GameObject.Find(System.Convert.ToString(i) + "_icon").GetComponent(typeof(UnityEngine.GUITexture))).enabled = true;
+            float _local = xpos;
+            UnityEngine.Vector3 ob = UnityEngine.GameObject.Find(System.Convert.ToString(i) + "_icon").transform.position;
+            ob.x = _local;
+            UnityEngine.GameObject.Find(System.Convert.ToString(i) + "_icon").transform.position = ob;
+            float _local1 = 0.95f;
+            UnityEngine.Vector3 ob0 = UnityEngine.GameObject.Find(System.Convert.ToString(i) + "_icon").transform.position;
+            ob0.y = _local1;
+            UnityEngine.GameObject.Find(System.Convert.ToString(i) + "_icon").transform.position = ob0;
+            i++;
+        }
+        yield return new UnityEngine.WaitForSeconds(1);
+        cue.GetComponent<UnityEngine.Renderer>().enabled = true;
+        cuehelp.GetComponent<UnityEngine.Renderer>().enabled = true;
+    }
+    public virtual void Force() {
+        if (cuestr < 2000) {
+            UnityEngine.Debug.Log("strpos1" + strpos);
+            strpos -= 0.02f;
+            cuestr += 100;
+            cue.transform.Translate(-0.1f, 0, 0);
+            ((UnityEngine.GUITexture)UnityEngine.GameObject.Find("GUI_strbar").GetComponent(typeof(UnityEngine.GUITexture))).enabled = true;
+            var _local = UnityEngine.GameObject.Find("GUI_strbar").transform;
+            UnityEngine.Vector3 ob = new UnityEngine.Vector3(0.04f, strpos, 0);
+            _local.localScale = ob;
+            var _local1 = UnityEngine.GameObject.Find("GUI_strbar").transform.position.y - 0.009f;
+            UnityEngine.Vector3 ob0 = UnityEngine.GameObject.Find("GUI_strbar").transform.position;
+            ob0.y = _local1;
+            UnityEngine.GameObject.Find("GUI_strbar").transform.position = ob0;
+        }
+    }
+    public virtual bool IsMobile() {
+        bool _local = UnityEngine.Application.platform == UnityEngine.RuntimePlatform.IPhonePlayer;
+        if (!_local) {
+            _local = UnityEngine.Application.platform == UnityEngine.RuntimePlatform.Android;
+        }
+        return _local;
+    }
+}

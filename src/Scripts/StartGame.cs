@@ -1,0 +1,23 @@
+using UnityEngine;
+[System.Serializable]
+public class StartGame : MonoBehaviour {
+	
+	public GameObject cam;
+	public GameObject menucam;
+	public whiteball WhiteBall;
+	public GameObject cue;
+	public whiteball cueadust1;
+	// Use this for initialization
+	public virtual void Start () {
+	WhiteBall =(whiteball)GameObject.Find("white").GetComponent(typeof(whiteball));
+	
+		((MouseOrbit)cam.GetComponent(typeof(MouseOrbit))).enabled = true;
+		
+	StartCoroutine(WhiteBall.Restart());
+	}
+	
+	// Update is called once per frame
+	public virtual void Update () {
+	
+	}
+}

@@ -1,0 +1,25 @@
+using UnityEngine;
+
+
+
+
+[System.Serializable]
+public class playAnimationPause: MonoBehaviour{
+	public AnimationClip btn_animation;
+	
+	public virtual void Start () {
+			
+	}
+	
+	public virtual void Update () {
+	
+	}
+	
+	public virtual void PlayAnimation () {
+		UnityEngine.Debug.Log ("play animation s");
+		GetComponent<Animation>().Play("mainmenuslide");
+	}
+	
+	public virtual void Main () {
+	}
+}

@@ -1,0 +1,24 @@
+using UnityEngine;
+
+
+
+[System.Serializable]
+public class triger: MonoBehaviour{
+	
+	
+	public virtual void Start () {
+	}
+	
+	
+	public virtual void Update () {
+	
+	}
+	
+	public virtual void OnTriggerEnter (Collider other) {
+		if(other.gameObject.tag=="sphere_tag")
+		  UnityEngine.Debug.Log ("other.gameObject.name  =  " + other.GetComponent<Collider>().name);
+	}
+	
+	public virtual void Main () {
+	}
+}
