@@ -9,6 +9,7 @@ public class Button_Click_Listener : MonoBehaviour {
 	public AudioClip click_BtnSound;
 	public whiteball whiteballforce;
 	public GameObject onpause_guiwindow;
+	public Transform CamTransform;
 	[System.NonSerialized]
 	public static bool ispause = false;
 	[System.NonSerialized]
