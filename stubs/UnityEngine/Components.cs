@@ -66,11 +66,11 @@ namespace UnityEngine {
 		bool on = true;
 		public bool enabled {
 			get { return on; }
-			set { Engine.Seen(this, on, value); on = value; }
+			set { Engine.Seen(this is LineRenderer ? name + " line" : name, on, value); on = value; }
 		}
 
 		internal override string Show () {
-			return on ? "rendered" : "not rendered";
+			return (this is LineRenderer ? "line " : "") + (on ? "rendered" : "not rendered");
 		}
 	}
 

@@ -29,9 +29,9 @@ namespace UnityEngine {
 				Console.WriteLine("* " + line);
 		}
 
-		internal static void Seen (Object o, bool was, bool now) {
+		internal static void Seen (string name, bool was, bool now) {
 			if (was != now)
-				Say(o.name + (now ? " shown" : " hidden"));
+				Say(name + (now ? " shown" : " hidden"));
 		}
 
 		// The old level's objects go, the new one's are set up, then every Awake and every Start runs.

@@ -50,7 +50,7 @@ namespace UnityEngine {
 		}
 
 		public void SetActive (bool value) {
-			Engine.Seen(this, activeSelf, value);
+			Engine.Seen(name, activeSelf, value);
 			activeSelf = value;
 		}
 
@@ -108,7 +108,7 @@ namespace UnityEngine {
 			get { return on; }
 			set {
 				if (!(this is MonoBehaviour))
-					Engine.Seen(this, on, value);
+					Engine.Seen(name, on, value);
 				on = value;
 			}
 		}
