@@ -108,10 +108,17 @@ public class whiteball : UnityEngine.MonoBehaviour {
     }
     public virtual void FixedUpdate() {
         bool _local = true;
+        if (!enable && GetComponent<UnityEngine.Rigidbody>().velocity == UnityEngine.Vector3.zero && !whitereset.GetComponent<UnityEngine.Renderer>().enabled) {
+            Aim();
+            checkhitballfirst = true;
+            menubtns.shootdeactive = true;
+        }
         if (!IsMobile()) {
             if (UnityEngine.Input.GetButtonDown("Fire1") && enable == _local && cuestr > 0) {
                 otherBalls.istriger = false;
                 iscollided = false;
+                isfoulsound = false;
+                isgoodshootsound = false;
                 enable = false;
                 lineRender.enabled = false;
                 cue.GetComponent<UnityEngine.Renderer>().enabled = false;
@@ -364,6 +371,7 @@ public class whiteball : UnityEngine.MonoBehaviour {
                 ballinhand.active = true;
                 foultexture.active = true;
                 yield return null;
+                if (System.Array.Exists(UnityEngine.Input.touches, touch => touch.phase == UnityEngine.TouchPhase.Ended)) touchondevice = false;
             }
             ballinhand.active = false;
             foultexture.active = false;

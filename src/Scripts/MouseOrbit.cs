@@ -66,7 +66,9 @@ public class MouseOrbit : MonoBehaviour {
 				}
 			}
 			
-			if(!IsMobile())
+			if(!IsMobile() && Input.GetButton("Fire2"))
+				cueadust.CueAdjust();
+			else if(!IsMobile())
 				BallPositoin();
 		}		
 	}
