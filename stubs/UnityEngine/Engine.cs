@@ -82,7 +82,7 @@ namespace UnityEngine {
 			Step(r);
 		}
 
-		// A coroutine ends with its object's deactivation, as in Unity.
+		// A coroutine ends with its object's deactivation, as in Unity. A wait ends a millisecond early, against the rounding of the summed frame times.
 		static void Step (Routine r) {
 			r.frame = frame;
 			if (!r.owner || !r.owner.gameObject.activeInHierarchy || !r.steps.MoveNext()) {
