@@ -72,6 +72,7 @@ public class otherBalls : MonoBehaviour {
 					} else if (ballTag == "8ball") {
 						Debug.Log ("ball_solid" + ballName);
 						Debug.Log ("player 2 win the game");
+						player2win.gameObject.SetActive (true);
 						yield return new WaitForSeconds (3f);
 						Application.LoadLevel ("MainMenu");
 					}
@@ -92,6 +93,7 @@ public class otherBalls : MonoBehaviour {
 						Debug.Log ("OnTriggerEnter is_solid" + is_solid);
 					} else if (ballTag == "8ball") {
 						Debug.Log ("player 1 win the game");
+						player1win.gameObject.SetActive (true);
 						Debug.Log ("ball_solid" + ballName);
 						yield return new WaitForSeconds (3f);
 						Application.LoadLevel ("MainMenu");
@@ -118,8 +120,12 @@ public class otherBalls : MonoBehaviour {
 							if (counter1 >= 7) {
 								Debug.Log ("player 1 Win");
 								player1win.gameObject.SetActive (true);
-							} else
-								Debug.Log ("player 2 Loss");
+							} else {
+								Debug.Log ("player 2 Win");
+								player2win.gameObject.SetActive (true);
+							}
+							yield return new WaitForSeconds (3f);
+							Application.LoadLevel ("MainMenu");
 						}
 					} else if (ballTag == "ball_solid") {
 						counter2++;
@@ -191,6 +197,8 @@ public class otherBalls : MonoBehaviour {
 						player1win.gameObject.SetActive (true);
 						Debug.Log ("player 1 Win");
 					}
+					yield return new WaitForSeconds (3f);
+					Application.LoadLevel ("MainMenu");
 				}
 			}
 		}

@@ -138,13 +138,18 @@ public class GameTests : Play {
 		Assert.True(Find("player1win").activeSelf);
 	}
 
-	[Fact]
-	public void EightBallBeforeSevenOfTheOwnGroupLosesAndGoesBackToTheMenu () {
+	// Player 2 on solids; player 1 on solids; player 2 on strips after a foul; the 8-ball as the first ball potted.
+	[Theory]
+	[InlineData("enter 3 abyss", "player1win")]
+	[InlineData("hit white 3|enter 3 abyss", "player2win")]
+	[InlineData("hit white 3|enter 3 abyss|enter 9 abyss", "player1win")]
+	[InlineData("hit white 3", "player2win")]
+	public void EightBallBeforeSevenOfTheOwnGroupLosesAndGoesBackToTheMenu (string moves, string winner) {
 		Game(true);
 		Shoot();
-		Run("enter 3 abyss");
-		Assert.Contains("player 1 Win", Run("enter 8 abyss"));
-		Assert.True(Find("player1win").activeSelf);
+		Run(moves.Split('|'));
+		Run("enter 8 abyss");
+		Assert.True(Find(winner).activeSelf);
 		Assert.DoesNotContain("level MainMenu", Run("frames 140"));
 		Assert.Contains("* level MainMenu loaded", Run("frames 20"));
 	}
@@ -181,18 +186,27 @@ public class GameTests : Play {
 		Assert.Contains("* interstitial ad asked for", printed);
 		Assert.Contains("* mainmenu animates mainmenuslide", printed);
 		Assert.Contains("* GameMusic stops game music", printed);
+		Run("click pause");
+		Assert.Equal(1, Time.timeScale);
+		Run("click pause");
 		Assert.Contains("* GameMusic plays game music", Run("click resume"));
 		Assert.Equal(1, Time.timeScale);
 		Assert.Null(Find("pause dialog"));
+		Run("click pause");
+		Assert.Equal(0, Time.timeScale);
 	}
 
 	[Fact]
 	public void PauseMenuRetryRestartAndBackToTheMenu () {
 		Game(false);
 		Find("3").transform.position = Vector3.zero;
-		Assert.Contains("* interstitial ad asked for", Run("click pause", "click retry"));
+		Run("click pause");
+		string printed = Run("click retry");
+		Assert.Contains("* interstitial ad asked for", printed);
+		Assert.Contains("* GameMusic plays game music", printed);
 		Assert.Equal(new Vector3(7.3f, 1.7f, -8.7f), Find("3").transform.position);
 		Assert.Equal(1, Time.timeScale);
+		Assert.Contains("* cue shown", Run("frames 60"));
 		Assert.Contains("* trigono animates trigono", Run("click restart"));
 		Assert.Contains("* level MainMenu loaded", Run("click pause", "click mainmenu"));
 	}

@@ -45,6 +45,7 @@ public class whiteball : UnityEngine.MonoBehaviour {
     public bool checkhitballfirst;
     private UnityEngine.LineRenderer lineRender;
     private bool enable;
+    private bool fire;
     [System.NonSerialized]
     public static bool iscollided = true;
     public Button_Click_Listener button_click;
@@ -106,6 +107,9 @@ public class whiteball : UnityEngine.MonoBehaviour {
         UnityEngine.GameObject.Find("GUI_strbar").transform.position = ob;
         menubtns.shootdeactive = false;
     }
+    public virtual void Update() {
+        if (UnityEngine.Input.GetButtonDown("Fire1") && enable && cuestr > 0 && UnityEngine.Time.timeScale > 0) fire = true;
+    }
     public virtual void FixedUpdate() {
         bool _local = true;
         if (!enable && GetComponent<UnityEngine.Rigidbody>().velocity == UnityEngine.Vector3.zero && !whitereset.GetComponent<UnityEngine.Renderer>().enabled) {
@@ -114,7 +118,8 @@ public class whiteball : UnityEngine.MonoBehaviour {
             menubtns.shootdeactive = true;
         }
         if (!IsMobile()) {
-            if (UnityEngine.Input.GetButtonDown("Fire1") && enable == _local && cuestr > 0) {
+            if ((UnityEngine.Input.GetButtonDown("Fire1") || fire) && enable == _local && cuestr > 0) {
+                fire = false;
                 otherBalls.istriger = false;
                 iscollided = false;
                 isfoulsound = false;

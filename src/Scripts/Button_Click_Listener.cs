@@ -21,7 +21,8 @@ public class Button_Click_Listener : MonoBehaviour {
 
 	// Use this for initialization
 	public virtual void Start () {
-		ispause = false;
+		if(btn_type == "pause")
+			ispause = false;
 	}
 	
 	// Update is called once per frame
@@ -71,8 +72,10 @@ public class Button_Click_Listener : MonoBehaviour {
 		else if(btn_type == "retry"){
 			Time.timeScale = 1;
 			GameObject.Find("AdmobVNTISInterstitialObject").SendMessage("initializeInterstitial");
-			StartCoroutine(whiteballforce.Restart());
+			whiteballforce.StartCoroutine(whiteballforce.Restart());
 			onpause_guiwindow.SetActiveRecursively(false);
+			ispause = false;
+			GameObject.Find("GameMusic").SendMessage("GameMusicOn");
 		}
 		
 		else if(btn_type == "pause"){
@@ -97,6 +100,7 @@ public class Button_Click_Listener : MonoBehaviour {
 			GameObject.Find("GameMusic").SendMessage("GameMusicOn");
 	
 			onpause_guiwindow.SetActiveRecursively(false);
+			ispause = false;
 		} 
 		else if(btn_type == "mainmenu"){
 			Time.timeScale = 1;
