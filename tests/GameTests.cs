@@ -140,15 +140,15 @@ public class GameTests : Play {
 
 	// Player 2 on solids; player 1 on solids; player 2 on strips after a foul; the 8-ball as the first ball potted.
 	[Theory]
-	[InlineData("enter 3 abyss", "player1win")]
-	[InlineData("hit white 3|enter 3 abyss", "player2win")]
-	[InlineData("hit white 3|enter 3 abyss|enter 9 abyss", "player1win")]
-	[InlineData("hit white 3", "player2win")]
-	public void EightBallBeforeSevenOfTheOwnGroupLosesAndGoesBackToTheMenu (string moves, string winner) {
+	[InlineData("enter 3 abyss", "player1win", "player 1 Win")]
+	[InlineData("hit white 3|enter 3 abyss", "player2win", "player 2 Win")]
+	[InlineData("hit white 3|enter 3 abyss|enter 9 abyss", "player1win", "player 1 Win")]
+	[InlineData("hit white 3", "player2win", "player 2 win the game")]
+	public void EightBallBeforeSevenOfTheOwnGroupLosesAndGoesBackToTheMenu (string moves, string winner, string said) {
 		Game(true);
 		Shoot();
 		Run(moves.Split('|'));
-		Run("enter 8 abyss");
+		Assert.Contains(said, Run("enter 8 abyss"));
 		Assert.True(Find(winner).activeSelf);
 		Assert.DoesNotContain("level MainMenu", Run("frames 140"));
 		Assert.Contains("* level MainMenu loaded", Run("frames 20"));
