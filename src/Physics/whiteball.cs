@@ -65,7 +65,7 @@ public class whiteball : UnityEngine.MonoBehaviour {
             strip.active = false;
             solid.active = false;
         }
-        lineRender = (UnityEngine.LineRenderer) GetComponent(typeof(UnityEngine.LineRenderer));
+        lineRender = GetComponent<UnityEngine.LineRenderer>();
         lineRender.enabled = false;
         enable = false;
         whitereset.GetComponent<UnityEngine.Renderer>().enabled = false;
@@ -74,7 +74,7 @@ public class whiteball : UnityEngine.MonoBehaviour {
     }
     public virtual void Awake() {
         iscollided = false;
-        UnityEngine.Debug.Log(((System.Object) "Awake  :"));
+        UnityEngine.Debug.Log("Awake  :");
     }
     public virtual void FixedUpdateShoot() {
         otherBalls.istriger = false;
@@ -100,7 +100,7 @@ public class whiteball : UnityEngine.MonoBehaviour {
         var _local = UnityEngine.GameObject.Find("GUI_strbar").transform;
         UnityEngine.Vector3 _local0 = new UnityEngine.Vector3(0.04f, strpos, 1);
         _local.localScale = _local0;
-        ((UnityEngine.GUITexture)UnityEngine.GameObject.Find("GUI_strbar").GetComponent(typeof(UnityEngine.GUITexture))).enabled = true;
+        UnityEngine.GameObject.Find("GUI_strbar").GetComponent<UnityEngine.GUITexture>().enabled = true;
         float _local1 = 0.534f;
         UnityEngine.Vector3 ob = UnityEngine.GameObject.Find("GUI_strbar").transform.position;
         ob.y = _local1;
@@ -167,10 +167,10 @@ public class whiteball : UnityEngine.MonoBehaviour {
                     checkhitballfirst = false;
                     is_firstplayer = false;
                     UnityEngine.Debug.Log("player 1 OK ball" + is_firstplayer);
-                    UnityEngine.Debug.Log(((System.Object) "ball_solid"));
+                    UnityEngine.Debug.Log("ball_solid");
                 }
                 if (other.gameObject.tag == "ball_strip" && checkhitballfirst == _local) {
-                    UnityEngine.Debug.Log(((System.Object) "ball_strip"));
+                    UnityEngine.Debug.Log("ball_strip");
                     checkhitballfirst = false;
                     is_firstplayer = false;
                     if (!isgoodshootsound && !isfoulsound) {
@@ -182,7 +182,7 @@ public class whiteball : UnityEngine.MonoBehaviour {
                     StartCoroutine(WhiteReset());
                 }
                 if (other.gameObject.tag == "8ball" && checkhitballfirst == _local) {
-                    UnityEngine.Debug.Log(((System.Object) "8ball"));
+                    UnityEngine.Debug.Log("8ball");
                     checkhitballfirst = false;
                     is_firstplayer = false;
                     if (otherBalls.counter1 != 7) {
@@ -205,17 +205,17 @@ public class whiteball : UnityEngine.MonoBehaviour {
                         isgoodshootsound = true;
                         isfoulsound = true;
                     }
-                    UnityEngine.Debug.Log(((System.Object) "ball_solid"));
+                    UnityEngine.Debug.Log("ball_solid");
                     StartCoroutine(WhiteReset());
                 }
                 if (other.gameObject.tag == "ball_strip" && checkhitballfirst == _local) {
-                    UnityEngine.Debug.Log(((System.Object) "ball_strip"));
+                    UnityEngine.Debug.Log("ball_strip");
                     is_firstplayer = false;
                     checkhitballfirst = false;
                     UnityEngine.Debug.Log("player 1 OK ball" + is_firstplayer);
                 }
                 if (other.gameObject.tag == "8ball" && checkhitballfirst == _local) {
-                    UnityEngine.Debug.Log(((System.Object) "8ball"));
+                    UnityEngine.Debug.Log("8ball");
                     checkhitballfirst = false;
                     is_firstplayer = false;
                     if (otherBalls.counter1 != 7) {
@@ -233,10 +233,10 @@ public class whiteball : UnityEngine.MonoBehaviour {
                     checkhitballfirst = false;
                     is_firstplayer = true;
                     UnityEngine.Debug.Log("player 2 OK ball" + is_firstplayer);
-                    UnityEngine.Debug.Log(((System.Object) "ball_solid"));
+                    UnityEngine.Debug.Log("ball_solid");
                 }
                 if (other.gameObject.tag == "ball_strip" && checkhitballfirst == _local) {
-                    UnityEngine.Debug.Log(((System.Object) "ball_strip"));
+                    UnityEngine.Debug.Log("ball_strip");
                     checkhitballfirst = false;
                     is_firstplayer = true;
                     if (!isgoodshootsound && !isfoulsound) {
@@ -248,7 +248,7 @@ public class whiteball : UnityEngine.MonoBehaviour {
                     StartCoroutine(WhiteReset());
                 }
                 if (other.gameObject.tag == "8ball" && checkhitballfirst == _local) {
-                    UnityEngine.Debug.Log(((System.Object) "8ball"));
+                    UnityEngine.Debug.Log("8ball");
                     checkhitballfirst = false;
                     is_firstplayer = true;
                     if (otherBalls.counter2 != 7) {
@@ -271,17 +271,17 @@ public class whiteball : UnityEngine.MonoBehaviour {
                         isfoulsound = true;
                     }
                     UnityEngine.Debug.Log("player 2 foul " + is_firstplayer);
-                    UnityEngine.Debug.Log(((System.Object) "ball_solid"));
+                    UnityEngine.Debug.Log("ball_solid");
                     StartCoroutine(WhiteReset());
                 }
                 if (other.gameObject.tag == "ball_strip" && checkhitballfirst == _local) {
-                    UnityEngine.Debug.Log(((System.Object) "ball_strip"));
+                    UnityEngine.Debug.Log("ball_strip");
                     checkhitballfirst = false;
                     is_firstplayer = true;
                     UnityEngine.Debug.Log("player 2 OK ball" + is_firstplayer);
                 }
                 if (other.gameObject.tag == "8ball" && checkhitballfirst == _local) {
-                    UnityEngine.Debug.Log(((System.Object) "8ball"));
+                    UnityEngine.Debug.Log("8ball");
                     checkhitballfirst = false;
                     if (otherBalls.counter2 != 7) {
                         if (!isgoodshootsound && !isfoulsound) {
@@ -300,11 +300,11 @@ public class whiteball : UnityEngine.MonoBehaviour {
     public virtual void OnTriggerEnter(UnityEngine.Collider other) {
         if (other.gameObject.name == "abyss") {
             StartCoroutine(WhiteReset());
-            UnityEngine.Debug.Log(((System.Object) "white ball"));
+            UnityEngine.Debug.Log("white ball");
         }
         if (other.gameObject.name == "room") {
             StartCoroutine(WhiteReset());
-            UnityEngine.Debug.Log(((System.Object) "white ball"));
+            UnityEngine.Debug.Log("white ball");
         }
         GetComponent<UnityEngine.Rigidbody>().AddForce(new UnityEngine.Vector3(0, -100, 0));
     }
@@ -465,7 +465,7 @@ public class whiteball : UnityEngine.MonoBehaviour {
         while (i <= 15) {
             xpos += 0.038f;
             UnityEngine.GameObject.Find(System.Convert.ToString(i) + "_icon").transform.localScale = new UnityEngine.Vector3(0.04f, 0.065f, 1);
-            ((UnityEngine.GUITexture)UnityEngine.GameObject.Find(System.Convert.ToString(i) + "_icon").GetComponent(typeof(UnityEngine.GUITexture))).enabled = true;
+            UnityEngine.GameObject.Find(System.Convert.ToString(i) + "_icon").GetComponent<UnityEngine.GUITexture>().enabled = true;
             float _local = xpos;
             UnityEngine.Vector3 ob = UnityEngine.GameObject.Find(System.Convert.ToString(i) + "_icon").transform.position;
             ob.x = _local;
@@ -486,7 +486,7 @@ public class whiteball : UnityEngine.MonoBehaviour {
             strpos -= 0.02f;
             cuestr += 100;
             cue.transform.Translate(-0.1f, 0, 0);
-            ((UnityEngine.GUITexture)UnityEngine.GameObject.Find("GUI_strbar").GetComponent(typeof(UnityEngine.GUITexture))).enabled = true;
+            UnityEngine.GameObject.Find("GUI_strbar").GetComponent<UnityEngine.GUITexture>().enabled = true;
             var _local = UnityEngine.GameObject.Find("GUI_strbar").transform;
             UnityEngine.Vector3 ob = new UnityEngine.Vector3(0.04f, strpos, 0);
             _local.localScale = ob;

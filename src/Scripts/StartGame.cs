@@ -9,9 +9,9 @@ public class StartGame : MonoBehaviour {
 	public whiteball cueadust1;
 	// Use this for initialization
 	public virtual void Start () {
-	WhiteBall =(whiteball)GameObject.Find("white").GetComponent(typeof(whiteball));
+	WhiteBall = GameObject.Find("white").GetComponent<whiteball>();
 	
-		((MouseOrbit)cam.GetComponent(typeof(MouseOrbit))).enabled = true;
+		cam.GetComponent<MouseOrbit>().enabled = true;
 		
 	StartCoroutine(WhiteBall.Restart());
 	}
