@@ -111,14 +111,13 @@ public class whiteball : UnityEngine.MonoBehaviour {
         if (UnityEngine.Input.GetButtonDown("Fire1") && enable && cuestr > 0 && UnityEngine.Time.timeScale > 0) fire = true;
     }
     public virtual void FixedUpdate() {
-        bool _local = true;
         if (!enable && GetComponent<UnityEngine.Rigidbody>().velocity == UnityEngine.Vector3.zero && !whitereset.GetComponent<UnityEngine.Renderer>().enabled) {
             Aim();
             checkhitballfirst = true;
             menubtns.shootdeactive = true;
         }
         if (!IsMobile()) {
-            if ((UnityEngine.Input.GetButtonDown("Fire1") || fire) && enable == _local && cuestr > 0) {
+            if ((UnityEngine.Input.GetButtonDown("Fire1") || fire) && enable && cuestr > 0) {
                 fire = false;
                 otherBalls.istriger = false;
                 iscollided = false;
@@ -147,13 +146,12 @@ public class whiteball : UnityEngine.MonoBehaviour {
         }
     }
     public virtual void OnCollisionEnter(UnityEngine.Collision other) {
-        bool _local = true;
         float velocity = UnityEngine.Mathf.Max(GetComponent<UnityEngine.Rigidbody>().velocity.x, GetComponent<UnityEngine.Rigidbody>().velocity.z);
         if (other.gameObject.tag == "ball_solid" || other.gameObject.tag == "ball_strip" || other.gameObject.tag == "8ball") GetComponent<UnityEngine.AudioSource>().PlayOneShot(impact, velocity * 0.2f);
         if (other.gameObject.name == "borders") GetComponent<UnityEngine.AudioSource>().PlayOneShot(border, velocity * 0.2f);
         if (!Button_Click_Listener.is_Oneplayer) {
             if (other.gameObject.tag == "ball_solid" || other.gameObject.tag == "ball_strip" || other.gameObject.tag == "8ball") iscollided = true;
-            if (!otherBalls.first_time_ball_inpocket && checkhitballfirst == _local) {
+            if (!otherBalls.first_time_ball_inpocket && checkhitballfirst) {
                 checkhitballfirst = false;
                 if (is_firstplayer) {
                     is_firstplayer = false;
@@ -163,13 +161,13 @@ public class whiteball : UnityEngine.MonoBehaviour {
                     UnityEngine.Debug.Log("On Collision is_firstplayer = " + is_firstplayer);
                 }
             } else if (is_firstplayer)if (otherBalls.is_solid) {
-                if (other.gameObject.tag == "ball_solid" && checkhitballfirst == _local) {
+                if (other.gameObject.tag == "ball_solid" && checkhitballfirst) {
                     checkhitballfirst = false;
                     is_firstplayer = false;
                     UnityEngine.Debug.Log("player 1 OK ball" + is_firstplayer);
                     UnityEngine.Debug.Log("ball_solid");
                 }
-                if (other.gameObject.tag == "ball_strip" && checkhitballfirst == _local) {
+                if (other.gameObject.tag == "ball_strip" && checkhitballfirst) {
                     UnityEngine.Debug.Log("ball_strip");
                     checkhitballfirst = false;
                     is_firstplayer = false;
@@ -181,7 +179,7 @@ public class whiteball : UnityEngine.MonoBehaviour {
                     UnityEngine.Debug.Log("player 1 foul" + is_firstplayer);
                     StartCoroutine(WhiteReset());
                 }
-                if (other.gameObject.tag == "8ball" && checkhitballfirst == _local) {
+                if (other.gameObject.tag == "8ball" && checkhitballfirst) {
                     UnityEngine.Debug.Log("8ball");
                     checkhitballfirst = false;
                     is_firstplayer = false;
@@ -196,7 +194,7 @@ public class whiteball : UnityEngine.MonoBehaviour {
                     }
                 }
             } else {
-                if (other.gameObject.tag == "ball_solid" && checkhitballfirst == _local) {
+                if (other.gameObject.tag == "ball_solid" && checkhitballfirst) {
                     checkhitballfirst = false;
                     is_firstplayer = false;
                     UnityEngine.Debug.Log("player 1 Foul" + is_firstplayer);
@@ -208,13 +206,13 @@ public class whiteball : UnityEngine.MonoBehaviour {
                     UnityEngine.Debug.Log("ball_solid");
                     StartCoroutine(WhiteReset());
                 }
-                if (other.gameObject.tag == "ball_strip" && checkhitballfirst == _local) {
+                if (other.gameObject.tag == "ball_strip" && checkhitballfirst) {
                     UnityEngine.Debug.Log("ball_strip");
                     is_firstplayer = false;
                     checkhitballfirst = false;
                     UnityEngine.Debug.Log("player 1 OK ball" + is_firstplayer);
                 }
-                if (other.gameObject.tag == "8ball" && checkhitballfirst == _local) {
+                if (other.gameObject.tag == "8ball" && checkhitballfirst) {
                     UnityEngine.Debug.Log("8ball");
                     checkhitballfirst = false;
                     is_firstplayer = false;
@@ -229,13 +227,13 @@ public class whiteball : UnityEngine.MonoBehaviour {
                     }
                 }
             } else if (!otherBalls.is_solid) {
-                if (other.gameObject.tag == "ball_solid" && checkhitballfirst == _local) {
+                if (other.gameObject.tag == "ball_solid" && checkhitballfirst) {
                     checkhitballfirst = false;
                     is_firstplayer = true;
                     UnityEngine.Debug.Log("player 2 OK ball" + is_firstplayer);
                     UnityEngine.Debug.Log("ball_solid");
                 }
-                if (other.gameObject.tag == "ball_strip" && checkhitballfirst == _local) {
+                if (other.gameObject.tag == "ball_strip" && checkhitballfirst) {
                     UnityEngine.Debug.Log("ball_strip");
                     checkhitballfirst = false;
                     is_firstplayer = true;
@@ -247,7 +245,7 @@ public class whiteball : UnityEngine.MonoBehaviour {
                     UnityEngine.Debug.Log("player 2 foul" + is_firstplayer);
                     StartCoroutine(WhiteReset());
                 }
-                if (other.gameObject.tag == "8ball" && checkhitballfirst == _local) {
+                if (other.gameObject.tag == "8ball" && checkhitballfirst) {
                     UnityEngine.Debug.Log("8ball");
                     checkhitballfirst = false;
                     is_firstplayer = true;
@@ -262,7 +260,7 @@ public class whiteball : UnityEngine.MonoBehaviour {
                     }
                 }
             } else {
-                if (other.gameObject.tag == "ball_solid" && checkhitballfirst == _local) {
+                if (other.gameObject.tag == "ball_solid" && checkhitballfirst) {
                     checkhitballfirst = false;
                     is_firstplayer = true;
                     if (!isgoodshootsound && !isfoulsound) {
@@ -274,13 +272,13 @@ public class whiteball : UnityEngine.MonoBehaviour {
                     UnityEngine.Debug.Log("ball_solid");
                     StartCoroutine(WhiteReset());
                 }
-                if (other.gameObject.tag == "ball_strip" && checkhitballfirst == _local) {
+                if (other.gameObject.tag == "ball_strip" && checkhitballfirst) {
                     UnityEngine.Debug.Log("ball_strip");
                     checkhitballfirst = false;
                     is_firstplayer = true;
                     UnityEngine.Debug.Log("player 2 OK ball" + is_firstplayer);
                 }
-                if (other.gameObject.tag == "8ball" && checkhitballfirst == _local) {
+                if (other.gameObject.tag == "8ball" && checkhitballfirst) {
                     UnityEngine.Debug.Log("8ball");
                     checkhitballfirst = false;
                     if (otherBalls.counter2 != 7) {

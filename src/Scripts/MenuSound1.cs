@@ -101,10 +101,9 @@ public class MenuSound1 : MonoBehaviour {
 	}	
 			
 	public virtual void OnMouseUp () {
-		bool b = true;
 		if(!IsMobile())
 		{
-		if(is_Sound_On == b)
+		if(is_Sound_On)
 		{
 			is_Sound_On = false;
 			GameObject.Find("Music").SendMessage("StopMusic");
