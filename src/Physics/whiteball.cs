@@ -97,14 +97,11 @@ public class whiteball : UnityEngine.MonoBehaviour {
         GetComponent<UnityEngine.AudioSource>().PlayOneShot(cuesound);
         maxx = 0;
         maxy = 0;
-        var _local = UnityEngine.GameObject.Find("GUI_strbar").transform;
-        UnityEngine.Vector3 _local0 = new UnityEngine.Vector3(0.04f, strpos, 1);
-        _local.localScale = _local0;
+        UnityEngine.GameObject.Find("GUI_strbar").transform.localScale = new UnityEngine.Vector3(0.04f, strpos, 1);
         UnityEngine.GameObject.Find("GUI_strbar").GetComponent<UnityEngine.GUITexture>().enabled = true;
-        float _local1 = 0.534f;
-        UnityEngine.Vector3 ob = UnityEngine.GameObject.Find("GUI_strbar").transform.position;
-        ob.y = _local1;
-        UnityEngine.GameObject.Find("GUI_strbar").transform.position = ob;
+        UnityEngine.Vector3 position = UnityEngine.GameObject.Find("GUI_strbar").transform.position;
+        position.y = 0.534f;
+        UnityEngine.GameObject.Find("GUI_strbar").transform.position = position;
         menubtns.shootdeactive = false;
     }
     public virtual void Update() {
@@ -307,14 +304,8 @@ public class whiteball : UnityEngine.MonoBehaviour {
         GetComponent<UnityEngine.Rigidbody>().AddForce(new UnityEngine.Vector3(0, -100, 0));
     }
     public virtual System.Collections.IEnumerator CamZOom() {
-        float offsetpos;
-        float startpos;
-        UnityEngine.Vector3 destpos;
-        UnityEngine.Vector3 orgpos;
-        startpos = button_click.CamTransform.position.y;
-        offsetpos = 0.1f;
-        destpos = button_click.CamTransform.position + new UnityEngine.Vector3(0, 0.15f, 0);
-        orgpos = button_click.CamTransform.position;
+        float offsetpos = 0.1f;
+        UnityEngine.Vector3 destpos = button_click.CamTransform.position + new UnityEngine.Vector3(0, 0.15f, 0);
         while (UnityEngine.Mathf.Abs(button_click.CamTransform.position.y - destpos.y) > offsetpos) {
             button_click.CamTransform.position = UnityEngine.Vector3.Lerp(button_click.CamTransform.position, destpos, UnityEngine.Time.deltaTime);
             yield return null;
@@ -331,14 +322,10 @@ public class whiteball : UnityEngine.MonoBehaviour {
             while (!UnityEngine.Input.GetButtonDown("Fire1")) {
                 camtop.GetComponent<UnityEngine.Camera>().rect = new UnityEngine.Rect(0, 0, 1, 1);
                 whitereset.position = whitereset.position + new UnityEngine.Vector3(UnityEngine.Input.GetAxis("Mouse X"), 0, UnityEngine.Input.GetAxis("Mouse Y"));
-                float _local = UnityEngine.Mathf.Clamp(whitereset.position.x, -11.6f, 17);
-                UnityEngine.Vector3 ob = whitereset.position;
-                ob.x = _local;
-                whitereset.position = ob;
-                float _local1 = UnityEngine.Mathf.Clamp(whitereset.position.z, -16.2f, -2.4f);
-                UnityEngine.Vector3 ob0 = whitereset.position;
-                ob0.z = _local1;
-                whitereset.position = ob0;
+                UnityEngine.Vector3 position = whitereset.position;
+                position.x = UnityEngine.Mathf.Clamp(position.x, -11.6f, 17);
+                position.z = UnityEngine.Mathf.Clamp(position.z, -16.2f, -2.4f);
+                whitereset.position = position;
                 transform.position = whitereset.position;
                 ballinhand.active = true;
                 foultexture.active = true;
@@ -362,14 +349,10 @@ public class whiteball : UnityEngine.MonoBehaviour {
             while (touchondevice) {
                 camtop.GetComponent<UnityEngine.Camera>().rect = new UnityEngine.Rect(0, 0, 1, 1);
                 whitereset.position = whitereset.position + new UnityEngine.Vector3(UnityEngine.Input.GetAxis("Mouse X"), 0, UnityEngine.Input.GetAxis("Mouse Y"));
-                float _local = UnityEngine.Mathf.Clamp(whitereset.position.x, -11.6f, 17);
-                UnityEngine.Vector3 ob = whitereset.position;
-                ob.x = _local;
-                whitereset.position = ob;
-                float _local1 = UnityEngine.Mathf.Clamp(whitereset.position.z, -16.2f, -2.4f);
-                UnityEngine.Vector3 ob0 = whitereset.position;
-                ob0.z = _local1;
-                whitereset.position = ob0;
+                UnityEngine.Vector3 position = whitereset.position;
+                position.x = UnityEngine.Mathf.Clamp(position.x, -11.6f, 17);
+                position.z = UnityEngine.Mathf.Clamp(position.z, -16.2f, -2.4f);
+                whitereset.position = position;
                 transform.position = whitereset.position;
                 ballinhand.active = true;
                 foultexture.active = true;
@@ -390,34 +373,29 @@ public class whiteball : UnityEngine.MonoBehaviour {
         maxx = UnityEngine.Mathf.Clamp(maxx + UnityEngine.Input.GetAxis("Mouse X"), -0.4f, 0.4f);
         maxy = UnityEngine.Mathf.Clamp(maxy + UnityEngine.Input.GetAxis("Mouse Y"), -0.4f, 0.2f);
         {
-            float _local = maxx;
-            UnityEngine.Vector3 ob = cue.transform.localPosition;
-            ob.x = _local;
-            cue.transform.localPosition = ob;
+            UnityEngine.Vector3 position = cue.transform.localPosition;
+            position.x = maxx;
+            cue.transform.localPosition = position;
         }
         {
-            float _local = maxy;
-            UnityEngine.Vector3 ob = cue.transform.localPosition;
-            ob.y = _local;
-            cue.transform.localPosition = ob;
+            UnityEngine.Vector3 position = cue.transform.localPosition;
+            position.y = maxy;
+            cue.transform.localPosition = position;
         }
         {
-            float _local = maxx;
-            UnityEngine.Vector3 ob = cuehelp.localPosition;
-            ob.x = _local;
-            cuehelp.localPosition = ob;
+            UnityEngine.Vector3 position = cuehelp.localPosition;
+            position.x = maxx;
+            cuehelp.localPosition = position;
         }
         {
-            float _local = maxy;
-            UnityEngine.Vector3 ob = cuehelp.localPosition;
-            ob.y = _local;
-            cuehelp.localPosition = ob;
+            UnityEngine.Vector3 position = cuehelp.localPosition;
+            position.y = maxy;
+            cuehelp.localPosition = position;
         }
         {
-            float _local = 0.708f + maxx * 0.5f;
-            UnityEngine.Quaternion ob = cuehelp.localRotation;
-            ob.y = _local;
-            cuehelp.localRotation = ob;
+            UnityEngine.Quaternion rotation = cuehelp.localRotation;
+            rotation.y = 0.708f + maxx * 0.5f;
+            cuehelp.localRotation = rotation;
         }
     }
     public virtual void Aim() {
@@ -462,16 +440,12 @@ public class whiteball : UnityEngine.MonoBehaviour {
         int i = 1;
         while (i <= 15) {
             xpos += 0.038f;
-            UnityEngine.GameObject.Find(System.Convert.ToString(i) + "_icon").transform.localScale = new UnityEngine.Vector3(0.04f, 0.065f, 1);
-            UnityEngine.GameObject.Find(System.Convert.ToString(i) + "_icon").GetComponent<UnityEngine.GUITexture>().enabled = true;
-            float _local = xpos;
-            UnityEngine.Vector3 ob = UnityEngine.GameObject.Find(System.Convert.ToString(i) + "_icon").transform.position;
-            ob.x = _local;
-            UnityEngine.GameObject.Find(System.Convert.ToString(i) + "_icon").transform.position = ob;
-            float _local1 = 0.95f;
-            UnityEngine.Vector3 ob0 = UnityEngine.GameObject.Find(System.Convert.ToString(i) + "_icon").transform.position;
-            ob0.y = _local1;
-            UnityEngine.GameObject.Find(System.Convert.ToString(i) + "_icon").transform.position = ob0;
+            UnityEngine.GameObject.Find(i + "_icon").transform.localScale = new UnityEngine.Vector3(0.04f, 0.065f, 1);
+            UnityEngine.GameObject.Find(i + "_icon").GetComponent<UnityEngine.GUITexture>().enabled = true;
+            UnityEngine.Vector3 position = UnityEngine.GameObject.Find(i + "_icon").transform.position;
+            position.x = xpos;
+            position.y = 0.95f;
+            UnityEngine.GameObject.Find(i + "_icon").transform.position = position;
             i++;
         }
         yield return new UnityEngine.WaitForSeconds(1);
@@ -485,20 +459,17 @@ public class whiteball : UnityEngine.MonoBehaviour {
             cuestr += 100;
             cue.transform.Translate(-0.1f, 0, 0);
             UnityEngine.GameObject.Find("GUI_strbar").GetComponent<UnityEngine.GUITexture>().enabled = true;
-            var _local = UnityEngine.GameObject.Find("GUI_strbar").transform;
-            UnityEngine.Vector3 ob = new UnityEngine.Vector3(0.04f, strpos, 0);
-            _local.localScale = ob;
-            var _local1 = UnityEngine.GameObject.Find("GUI_strbar").transform.position.y - 0.009f;
-            UnityEngine.Vector3 ob0 = UnityEngine.GameObject.Find("GUI_strbar").transform.position;
-            ob0.y = _local1;
-            UnityEngine.GameObject.Find("GUI_strbar").transform.position = ob0;
+            UnityEngine.GameObject.Find("GUI_strbar").transform.localScale = new UnityEngine.Vector3(0.04f, strpos, 0);
+            UnityEngine.Vector3 position = UnityEngine.GameObject.Find("GUI_strbar").transform.position;
+            position.y -= 0.009f;
+            UnityEngine.GameObject.Find("GUI_strbar").transform.position = position;
         }
     }
     public virtual bool IsMobile() {
-        bool _local = UnityEngine.Application.platform == UnityEngine.RuntimePlatform.IPhonePlayer;
-        if (!_local) {
-            _local = UnityEngine.Application.platform == UnityEngine.RuntimePlatform.Android;
+        bool mobile = UnityEngine.Application.platform == UnityEngine.RuntimePlatform.IPhonePlayer;
+        if (!mobile) {
+            mobile = UnityEngine.Application.platform == UnityEngine.RuntimePlatform.Android;
         }
-        return _local;
+        return mobile;
     }
 }
