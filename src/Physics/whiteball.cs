@@ -1,6 +1,6 @@
 [System.Serializable]
 public class whiteball : UnityEngine.MonoBehaviour {
-    public float strpos;
+    public float strpos = 0.4f;
     public UnityEngine.Transform cam;
     public UnityEngine.GameObject camtop;
     public UnityEngine.GameObject cue;
@@ -50,7 +50,6 @@ public class whiteball : UnityEngine.MonoBehaviour {
     public static bool iscollided = true;
     public Button_Click_Listener button_click;
     public menubtns button;
-    public whiteball() => strpos = 0.4f;
     [System.NonSerialized]
     public static bool touchondevice = true;
     public virtual void Start() {
