@@ -101,7 +101,7 @@ public class whiteball : UnityEngine.MonoBehaviour {
         UnityEngine.Vector3 position = UnityEngine.GameObject.Find("GUI_strbar").transform.position;
         position.y = 0.534f;
         UnityEngine.GameObject.Find("GUI_strbar").transform.position = position;
-        menubtns.shootdeactive = false;
+        menubtns.shootactive = false;
     }
     public virtual void Update() {
         if (UnityEngine.Input.GetButtonDown("Fire1") && enable && cuestr > 0 && UnityEngine.Time.timeScale > 0) fire = true;
@@ -110,7 +110,7 @@ public class whiteball : UnityEngine.MonoBehaviour {
         if (!enable && GetComponent<UnityEngine.Rigidbody>().velocity == UnityEngine.Vector3.zero && !whitereset.GetComponent<UnityEngine.Renderer>().enabled) {
             Aim();
             checkhitballfirst = true;
-            menubtns.shootdeactive = true;
+            menubtns.shootactive = true;
         }
         if (!IsMobile()) {
             if ((UnityEngine.Input.GetButtonDown("Fire1") || fire) && enable && cuestr > 0) {

@@ -9,7 +9,7 @@ public class menubtns : MonoBehaviour {
 	public whiteball whiteballforce;
 	
 	[System.NonSerialized]
-	public static bool shootdeactive = true;
+	public static bool shootactive = true;
 	
 	public virtual void Start () {
 	
@@ -23,13 +23,13 @@ public class menubtns : MonoBehaviour {
 				
 						if(level_guitexture.HitTest(touch.position)){
 							level_guitexture.texture = level_tex2d[1];
-							if(shootdeactive)
+							if(shootactive)
 								whiteballforce.Force();
 							}
 						
 						if(touch.phase == TouchPhase.Ended){
 							if(level_guitexture.HitTest (touch.position))
-							{	if(shootdeactive)
+							{	if(shootactive)
 									whiteballforce.FixedUpdateShoot();
 							}
 							level_guitexture.texture = level_tex2d[0];
@@ -60,7 +60,7 @@ public class menubtns : MonoBehaviour {
 				
 				}
 				else if(btn_type == "shoot"){
-					if(shootdeactive){
+					if(shootactive){
 							whiteballforce.Force();
 						
 						}
