@@ -1,5 +1,4 @@
 // Stand-in for the Unity engine, which is not rebuilt here: objects, components and behaviours, with only the members that the scripts call.
-using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
@@ -45,10 +44,6 @@ namespace UnityEngine {
 			return components.OfType<T>().FirstOrDefault();
 		}
 
-		public Component GetComponent (Type type) {
-			return components.FirstOrDefault(type.IsInstanceOfType);
-		}
-
 		public void SetActive (bool value) {
 			Engine.Seen(name, activeSelf, value);
 			activeSelf = value;
@@ -90,10 +85,6 @@ namespace UnityEngine {
 
 		public T GetComponent<T> () where T : Component {
 			return gameObject.GetComponent<T>();
-		}
-
-		public Component GetComponent (Type type) {
-			return gameObject.GetComponent(type);
 		}
 
 		// What the component shows in the host's "show" line, if anything.
