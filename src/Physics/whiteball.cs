@@ -374,20 +374,12 @@ public class whiteball : UnityEngine.MonoBehaviour {
         {
             UnityEngine.Vector3 position = cue.transform.localPosition;
             position.x = maxx;
-            cue.transform.localPosition = position;
-        }
-        {
-            UnityEngine.Vector3 position = cue.transform.localPosition;
             position.y = maxy;
             cue.transform.localPosition = position;
         }
         {
             UnityEngine.Vector3 position = cuehelp.localPosition;
             position.x = maxx;
-            cuehelp.localPosition = position;
-        }
-        {
-            UnityEngine.Vector3 position = cuehelp.localPosition;
             position.y = maxy;
             cuehelp.localPosition = position;
         }
